@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -173,10 +174,9 @@ public class GameTests : IDisposable
     [Fact]
     public void EscapeEndsTheGame()
     {
-        bool exited = false;
-        game.Exiting += (_, _) => exited = true;
+        bool stoppedByTimer = false;
         keys.Add(Keys.Escape);
-        game.Run();
-        Assert.True(exited);
+        using (new Timer(_ => { stoppedByTimer = true; game.Exit(); }, null, 10000, Timeout.Infinite)) game.Run();
+        Assert.False(stoppedByTimer);
     }
 }
