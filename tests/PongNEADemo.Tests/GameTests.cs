@@ -83,6 +83,9 @@ public class GameTests : IDisposable
         Frames(1);
         Assert.Equal(new Vector2(0, 7.5f), Ball._V2velocity);
         Assert.Equal(1, Ball.dragCoe);
+        Ball._V2velocity = new Vector2(-15, 0);
+        Frames(1);
+        Assert.Equal(0.5f, Ball.dragCoe);
     }
 
     [Fact]

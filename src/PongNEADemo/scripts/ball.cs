@@ -44,9 +44,8 @@ namespace PongNEADemo.scripts
             part.simulate(thrust);
             part.ParticleWallBounce(_graphics);
             
-            // Only positive components are compared, so fast leftward or upward travel never
-            // triggers the slower drag value.
-            if (part._V2velocity.X >= maxVelo.X || part._V2velocity.Y >= maxVelo.Y)
+            // Speed in either direction along an axis is compared with the threshold.
+            if (System.Math.Abs(part._V2velocity.X) >= maxVelo.X || System.Math.Abs(part._V2velocity.Y) >= maxVelo.Y)
             {
                 part.dragCoe = .5f;
             }
