@@ -27,10 +27,9 @@ namespace PongNEADemo
             _collisionComponent = new CollisionComponent(new MonoGame.Extended.RectangleF(0, 0, ScreenSizeX, ScreenSizeY));
             // The manager shares this collision component with every scene it runs.
             _gameManager = new (_collisionComponent, true);
-            Scene gameplayScene = new gameplayScene(_gameManager);
             // Registered in the constructor so scene 0 exists before Initialize and LoadContent
             // reach it.
-            _gameManager.AddScene(scenes.oneScene, gameplayScene);
+            _gameManager.AddScene(scenes.oneScene, new gameplayScene(_gameManager));
         }
 
         protected override void Initialize()
