@@ -17,13 +17,13 @@ namespace PongNEADemo.scripts
         /// </summary>
         float startX;
 
-        public Paddle2(Vector2 pos, float rot, Vector2 scale, Texture2D text, Color colour) : base(pos, rot, scale, null, null, text, colour, 0, 0)
+        public Paddle2(Vector2 pos, float rot, Vector2 scale, Texture2D texture, Color colour) : base(pos, rot, scale, null, null, texture, colour, 0, 0)
         {
             Position = pos;
             startX = pos.X;
             Rotation = rot;
             Scale = scale;
-            tex2D = text;
+            tex2D = texture;
             this.colour = colour;
 
             // Sized from 255 by 49 times the scale, not from the loaded texture.
